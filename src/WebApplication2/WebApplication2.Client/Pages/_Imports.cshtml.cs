@@ -1,0 +1,14 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Layouts;
+using WebApplication2.Client.Shared;
+
+namespace WebApplication2.Client.Pages
+{
+    [Layout(typeof(MainLayout))]
+    public class _Imports
+    {
+        protected void Execute()
+        {
+        }
+    }
+}

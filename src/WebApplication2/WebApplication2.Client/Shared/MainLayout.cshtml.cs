@@ -1,0 +1,15 @@
+using Microsoft.AspNetCore.Components.Layouts;
+using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Routing;
+
+namespace WebApplication2.Client.Shared
+{
+    public class MainLayout : LayoutComponentBase
+    {
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            builder.AddContent(0, Body);
+        }
+    }
+    
+}
