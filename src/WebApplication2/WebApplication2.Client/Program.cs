@@ -1,24 +1,28 @@
 using System.Net.Http;
-using Microsoft.AspNetCore.Blazor.Hosting;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Builder;
 using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.JSInterop;
-using WebApplication2.Shared;
 
 namespace WebApplication2.Client
 {
     public class Program
     {
-        public static void Main(string[] args)
+        public static async Task Main(string[] args)
         {
-            CreateHostBuilder(args).Build().Run();
+            await CreateHostBuilder(args).Build().RunAsync();
         }
 
-        public static IWebAssemblyHostBuilder CreateHostBuilder(string[] args) =>
-            BlazorWebAssemblyHost.CreateDefaultBuilder()
-                .UseBlazorStartup<Startup>();
+        public static WebAssemblyHostBuilder CreateHostBuilder(string[] args)
+        {
+            var builder = WebAssemblyHostBuilder.CreateDefault(args);
+            var startup = new Startup();
+            startup.ConfigureServices(builder.Services);
+            startup.Configure(builder.RootComponents);
+            return builder;
+        }
     }
 
     public class Startup
@@ -27,18 +31,24 @@ namespace WebApplication2.Client
         {
         }
 
-        public void Configure(IComponentsApplicationBuilder app)
+        public void Configure(RootComponentMappingCollection app)
         {
-            app.AddComponent<App>("app");
+            app.Add<App>("app");
         }
     }
 
     public class App : ComponentBase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
             builder.OpenComponent<Router>(0);
             builder.AddAttribute(1, "AppAssembly", typeof(Program).Assembly);
+            builder.AddAttribute(2, "Found", (RenderFragment<RouteData>)(routeData => found =>
+            {
+                found.OpenComponent<RouteView>(0);
+                found.AddAttribute(1, "RouteData", routeData);
+                found.CloseComponent();
+            }));
             builder.CloseComponent();
         }
     }

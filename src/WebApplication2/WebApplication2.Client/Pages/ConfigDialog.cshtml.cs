@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Layouts;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
 using WebApplication2.Client.Shared;
 
 namespace WebApplication2.Client.Pages
@@ -13,13 +13,13 @@ namespace WebApplication2.Client.Pages
     [Route("/ConfigDialog")]
     public class ConfigDialog : ComponentBase
     {
-        [Parameter] protected EventCallback CloseConfigDialog { get; set; }
-        [Parameter] protected EventCallback FinishConfigDialog { get; set; }
+        [Parameter] public EventCallback CloseConfigDialog { get; set; }
+        [Parameter] public EventCallback FinishConfigDialog { get; set; }
 
-        [Parameter] protected Tacos currentTaco { get; set; }
+        [Parameter] public Tacos currentTaco { get; set; }
 
-        [Parameter] protected List<Extras> extras { get; set; }
-        [Parameter] protected CustomTaco currentCustomTaco { get; set; }
+        [Parameter] public List<Extras> extras { get; set; }
+        [Parameter] public CustomTaco currentCustomTaco { get; set; }
 
         private string selectedString = "";
 
@@ -83,7 +83,7 @@ namespace WebApplication2.Client.Pages
 
             builder.AddAttribute(21, "id", "default_select");
 
-            builder.AddAttribute(22, "value", BindMethods.GetValue<string>(selectedString));
+            builder.AddAttribute(22, "value", BindConverter.FormatValue(selectedString));
 
             builder.AddAttribute(23, "onchange", EventCallback.Factory.CreateBinder(this, __value => selectedString = __value, selectedString));
 
@@ -127,7 +127,7 @@ namespace WebApplication2.Client.Pages
 
             builder.AddAttribute(38, "class", "nes-btn is-primary");
 
-            builder.AddAttribute(39, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, addExtra));
+            builder.AddAttribute(39, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, addExtra));
 
             builder.AddContent(40, "Add");
 
@@ -173,7 +173,7 @@ namespace WebApplication2.Client.Pages
 
                    builder.OpenElement(59, "button");
 
-                    builder.AddAttribute(60, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, () => removeExtra(group.First())));
+                    builder.AddAttribute(60, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => removeExtra(group.First())));
 
                     builder.AddMarkupContent(61, "❌");
 
@@ -249,7 +249,7 @@ namespace WebApplication2.Client.Pages
 
             builder.AddAttribute(84, "class", "nes-btn is-error");
 
-            builder.AddAttribute(85, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, CloseConfigDialog));
+            builder.AddAttribute(85, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, CloseConfigDialog));
 
             builder.AddContent(86, "Close");
 
@@ -263,7 +263,7 @@ namespace WebApplication2.Client.Pages
 
             builder.AddAttribute(90, "class", "nes-btn is-success");
 
-            builder.AddAttribute(91, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, FinishConfigDialog));
+            builder.AddAttribute(91, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, FinishConfigDialog));
 
             builder.AddContent(92, "Buy ");
 

@@ -1,11 +1,11 @@
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Layouts;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
 using WebApplication2.Client.Shared;
 
 namespace WebApplication2.Client.Pages
@@ -60,7 +60,7 @@ for (var i = 0; i < tacoCart.Count(); i++)
 
             builder.AddAttribute(12, "class", "nes-btn is-success");
 
-            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, ShowTacoCart));
+            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ShowTacoCart));
 
             builder.AddContent(14, "Buy  ");
 
@@ -137,7 +137,7 @@ for (var i = 0; i < tacoCart.Count(); i++)
     }
         }
         public List<Extras> extras { get; set; }
-        protected override async Task OnInitAsync()
+        protected override async Task OnInitializedAsync()
         {
             Tacos tacoModel = new Tacos();
             tacos = await tacoModel.GetDataAsync();

@@ -1,5 +1,5 @@
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Layouts;
+using Microsoft.AspNetCore.Components.Web;
 using WebApplication2.Client.Shared;
 
 namespace WebApplication2.Client.Pages
@@ -8,13 +8,13 @@ namespace WebApplication2.Client.Pages
     [Route("/TacoCard")]
     public class TacoCard : ComponentBase
     {
-        [Parameter] protected Tacos taco { get; set; }
+        [Parameter] public Tacos taco { get; set; }
 
-        [Parameter] protected EventCallback OnSelect { get; set; }
+        [Parameter] public EventCallback OnSelect { get; set; }
 
-        [Parameter] protected string backgroundColor { get; set; }
+        [Parameter] public string backgroundColor { get; set; }
         
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
            builder.OpenElement(0, "div");
 
@@ -70,7 +70,7 @@ namespace WebApplication2.Client.Pages
 
             builder.AddAttribute(23, "class", "nes-btn is-error");
 
-            builder.AddAttribute(24, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, OnSelect));
+            builder.AddAttribute(24, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnSelect));
 
             builder.AddContent(25, taco.Price.ToString("$ 0.00"));
 

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Layouts;
 using WebApplication2.Client.Shared;
 
 namespace WebApplication2.Client.Pages

@@ -1,5 +1,5 @@
-using Microsoft.AspNetCore.Components.Layouts;
-using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
 
 namespace WebApplication2.Client.Shared
