@@ -97,7 +97,7 @@ namespace WebApplication2.Client.Pages
 
                builder.OpenElement(27, "option");
 
-                builder.AddAttribute(28, "value", extra.Id.ToString());
+                builder.AddAttribute(28, "value", extra.Id);
 
                 builder.AddContent(29, extra.Name);
 
