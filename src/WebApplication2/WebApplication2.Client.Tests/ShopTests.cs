@@ -20,7 +20,7 @@ namespace WebApplication2.Client.Tests
         private void AddExtra(string id)
         {
             page.Find("select").Change(id);
-            page.FindAll(".modal button").Single(b => b.TextContent == "Add").Click();
+            ClickDialog("Add");
         }
 
         private void ClickDialog(string text) =>
@@ -43,7 +43,7 @@ namespace WebApplication2.Client.Tests
             OpenTaco(0);
             Assert.Equal("Al Pastor", page.Find(".modal .title").TextContent);
 
-            page.FindAll(".modal button").Single(b => b.TextContent == "Add").Click();
+            ClickDialog("Add");
             Assert.Empty(page.FindAll(".modal tbody tr"));
 
             AddExtra("1");
